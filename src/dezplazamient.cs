@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves the object along x by velocity every physics step while puede is true. Again and Againoff
+/// are sent by broadcast.
+/// </summary>
+public class dezplazamient : MonoBehaviour {
+
+	public float velocity;
+	public bool puede;
+
+	public dezplazamient (){
+		puede = true;
+	}
+
+	// Use this for initialization
+	public virtual void Start () {
+	
+	}
+	
+	public virtual void FixedUpdate (){
+		if (puede==true){
+			var x = transform.position.x + velocity;
+			var y = transform.position;
+			var z = y.x = x;
+			// The position is copied, changed and written back, because a transform position
+			// cannot be edited in place.
+			var u = transform.position = y;
+		}
+	}
+
+	public virtual void Again (){
+		puede = true;
+	}
+
+	public virtual void Againoff (){
+		puede = false;
+	}
+}
