@@ -11,8 +11,7 @@ public abstract class Scene
 
 	/// <summary>An object with a collider and an animation.</summary>
 	protected static GameObject Obj (string name, string tag = "Untagged") {
-		var go = new GameObject(name) { tag = tag };
-		go.AddComponent<Collider>();
+		var go = Runner.Obj(name, tag);
 		go.AddComponent<Animation>();
 		return go;
 	}
