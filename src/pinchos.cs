@@ -18,14 +18,14 @@ public class pinchos : MonoBehaviour {
 
 	/// <summary>
 	/// Slows the spikes to 0.3 times speed and plays the button clips. After 4 seconds the speed
-	/// goes to 1, not back to 1.6.
+	/// goes back to the 1.6 that Start set.
 	/// </summary>
 	public virtual IEnumerator StopAnim (){
 		animation["PinchosUD"].speed = 0.3f;
 		ButtonOne.animation.Play("boton1");
 		ButtonTwo.animation.Play("boton2");
 		yield return new WaitForSeconds(4);
-		animation["PinchosUD"].speed = 1f;
+		animation["PinchosUD"].speed = 1.6f;
 
 	}
 }
