@@ -17,6 +17,8 @@ public class BalloonTests : Scene
 		balloon.ThrustForce = 20;
 		balloon.imagesLives = new[] { Obj("life0"), Obj("life1"), Obj("life2") };
 		balloon.startPos.position = new Vector3(-3, 0, 0);
+		balloon.Menu1.SetActive(false);
+		balloon.Menu2.SetActive(false);
 		var follow = balloon.cam.AddComponent<follow>();
 		follow.target = player.transform;
 		follow.offset = 2;
@@ -57,7 +59,7 @@ public class BalloonTests : Scene
 		Engine.Collide(player, spike);
 		Engine.Collide(player, spike);
 		Assert.True(balloon.Menu1.activeSelf && !balloon.imagesLives[0].activeSelf);
-		balloon.Menu2.SetActive(false);
+		Assert.False(balloon.Menu2.activeSelf);
 		Engine.Run(2);
 		Assert.True(balloon.Menu2.activeSelf);
 	}

@@ -134,8 +134,9 @@ public class RunnerTests : Scene
 			Do("enter Feint", "wait 0.3");
 			Assert.True(feint.transform.position.x > feint.actualpos + 5);
 		}
-		Do("enter Feint", "enter Feint", "wait 0.3");
+		Do("enter Feint", "wait 0.3");
 		Assert.True(feint.anim1.activeSelf);
+		Near(feint.transform.position, feint.anim1.transform.position);
 		Assert.False(feint.gameObject.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("Puede"));
 		Assert.Equal(5, feint.count);
