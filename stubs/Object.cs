@@ -77,7 +77,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public bool activeSelf = true;
+		public bool activeSelf { get; internal set; } = true;
 		internal List<Component> components = new List<Component>();
 
 		public GameObject (string name) : this(name, true) {
