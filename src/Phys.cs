@@ -68,7 +68,7 @@ public class Phys : MonoBehaviour
 		    globo2.active = true;
 		    Canvas.active = true;
 		    CanvasAnim.active = false;
-	        transform.position = Vector3.Lerp (transform.position, InicialPos.transform.position,0.0f);
+	        transform.position = Vector3.Lerp (transform.position, InicialPos.transform.position,1f);
 	        Jugar = false;
 	        puede = false;
 	        audio.Stop();
@@ -221,7 +221,7 @@ public virtual void Iniciar () {
 	    globo2.active = true;
 	    Canvas.active = true;
 	    CanvasAnim.active = false;
-        transform.position = Vector3.Lerp (transform.position, InicialPos.transform.position,0.0f);
+        transform.position = Vector3.Lerp (transform.position, InicialPos.transform.position,1f);
         Jugar = false;
         puede = false;
         audio.Stop();

@@ -24,6 +24,8 @@ public class ballon : MonoBehaviour {
 	public int lives;
 	public GameObject[] imagesLives;
 	public Transform startPos;
+	bool spaceDown;
+	bool aDown;
 	public ballon (){
 		lives = 3;
 	}
@@ -34,8 +36,16 @@ public class ballon : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Input is read here at the physics rate, so a GetKeyDown press can be missed when a frame
-	/// runs no physics step.
+	/// Key presses are caught every frame here, as GetKeyDown holds for one frame only, and
+	/// FixedUpdate acts on them at its next physics step.
+	/// </summary>
+	public virtual void Update (){
+		spaceDown |= Input.GetKeyDown(KeyCode.Space);
+		aDown |= Input.GetKeyDown(KeyCode.A);
+	}
+
+	/// <summary>
+	/// Input is read here at the physics rate; the key presses come from Update.
 	/// </summary>
 	public virtual void FixedUpdate (){
 		if(Input.GetButton("Fire1")){
@@ -49,21 +59,24 @@ public class ballon : MonoBehaviour {
 			Body.transform.rotation = Quaternion.Lerp (Body.transform.rotation, targetRot, Time.deltaTime);
 		}
 		
-		if(Input.GetKeyDown(KeyCode.Space)){
+		if(spaceDown){
+			spaceDown = false;
 			ArmaduraChild.SetActive(true);
 			Ghost.SetActive(false);
 			Armadura.animation.Play("armadura");
 			ShieldOn = true;
 			GhostOn = false;
+			tag = "Player";
 		}
 		
-		if(Input.GetKeyDown(KeyCode.A)){
+		if(aDown){
+			aDown = false;
 			ArmaduraChild.SetActive(false);
 			Ghost.SetActive(true);
 			Armadura.animation.Play("armadura");
 			ShieldOn = false;
 			GhostOn = true;
-			// Ghost mode retags the balloon and no branch here ever restores the old tag.
+			// Ghost mode retags the balloon; the shield gives it back the "Player" tag.
 			tag = "AGUA";
 		}else {
 			if (!normal){
@@ -103,7 +116,8 @@ public class ballon : MonoBehaviour {
 				 var y = transform.position;
 				 var z = y.x = x;
 				 var u = transform.position = y;
-				 lives--;
+				 if (lives > 0)
+				 	lives--;
 				 // With 3 lives and one hit, lives becomes 2 and hides imagesLives[2]. imagesLives
 				 // needs at least 3 entries.
 				 for (int i = 3; i >= 1; i--) {

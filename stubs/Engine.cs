@@ -39,8 +39,11 @@ namespace UnityEngine
 			Application.loadedLevelName = "";
 		}
 
-		/// <summary>One frame of 0.02 s: Start, FixedUpdate, physics, Update, coroutines.</summary>
-		public static void Frame () {
+		/// <summary>
+		/// One frame of 0.02 s: Start, FixedUpdate, physics, Update, coroutines. Without physics it
+		/// is a frame in which no physics step runs, as at a frame rate above 50 a second.
+		/// </summary>
+		public static void Frame (bool physics = true) {
 			frame++;
 			foreach (var b in Behaviours<MonoBehaviour>()) {
 				if (!b.started && Runs(b)) {
@@ -49,10 +52,10 @@ namespace UnityEngine
 				}
 			}
 			foreach (var b in Behaviours<MonoBehaviour>())
-				if (Runs(b))
+				if (Runs(b) && physics)
 					Call(b, "FixedUpdate", null);
 			foreach (var r in Behaviours<Rigidbody>()) {
-				if (!r.isKinematic && r.gameObject.Live) {
+				if (!r.isKinematic && r.gameObject.Live && physics) {
 					r.velocity += Physics.gravity * Time.deltaTime;
 					r.transform.position += r.velocity * Time.deltaTime;
 				}

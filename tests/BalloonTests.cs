@@ -24,10 +24,12 @@ public class BalloonTests : Scene
 		follow.offset = 2;
 	}
 
+	/// <summary>A press in a frame with no physics step, then one physics step.</summary>
 	void Key (string name) {
 		Engine.Press(name);
-		Engine.Frame();
+		Engine.Frame(false);
 		Engine.Release(name);
+		Engine.Frame();
 	}
 
 	[Fact]
@@ -42,6 +44,8 @@ public class BalloonTests : Scene
 		Key("A");
 		Assert.True(balloon.GhostOn && balloon.Ghost.activeSelf && player.CompareTag("AGUA"));
 		Assert.False(balloon.ShieldOn || balloon.ArmaduraChild.activeSelf);
+		Key("Space");
+		Assert.True(player.CompareTag("Player"));
 	}
 
 	[Fact]

@@ -100,6 +100,7 @@ public class RunnerTests : Scene
 			Do("send Player Iniciar", "Fire1", "wait 1", pause);
 			Near(new Vector3(0, -12.81f, 0), Physics.gravity);
 			Near(phys.camPosition.position, phys.GameCamera.position);
+			Near(phys.InicialPos.position, phys.transform.position);
 			Assert.True(phys.Canvas.activeSelf);
 			Assert.False(phys.CanvasAnim.activeSelf || phys.Jugar || phys.audio.isPlaying);
 		}
