@@ -57,7 +57,7 @@ public class ElevatorLevelFour : MonoBehaviour {
 	}
 
 	public virtual IEnumerator DownELE (){
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
@@ -70,6 +70,6 @@ public class ElevatorLevelFour : MonoBehaviour {
 		// The player is placed before the agent is turned back on, so the agent starts on the
 		// lower floor.
 		player.transform.position = EleDown.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 }

@@ -61,7 +61,7 @@ public class ElevatorLevelThree : MonoBehaviour {
 	}
 
 	public virtual IEnumerator UpELE (){
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colUp.SetActive(false);
@@ -73,11 +73,11 @@ public class ElevatorLevelThree : MonoBehaviour {
 		uping = false;
 		// The player is placed at the arrival point before the agent is turned back on.
 		player.transform.position = EleUp.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 
 	public virtual IEnumerator DownELE (){
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
@@ -87,14 +87,14 @@ public class ElevatorLevelThree : MonoBehaviour {
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = EleDown.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 
 	/// <summary>
 	/// The far ride turns colUlti off and colUp on, then places the player at posUp.
 	/// </summary>
 	public virtual IEnumerator UpELE2 (){
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colUlti.SetActive(false);
@@ -104,6 +104,6 @@ public class ElevatorLevelThree : MonoBehaviour {
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = posUp.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 }

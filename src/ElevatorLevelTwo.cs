@@ -64,7 +64,7 @@ public class ElevatorLevelTwo : MonoBehaviour {
 
 	public virtual IEnumerator UpELE (){
 		cube2.SetActive(true);
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colUp.SetActive(false);
@@ -76,13 +76,13 @@ public class ElevatorLevelTwo : MonoBehaviour {
 		uping = false;
 		// The player is moved to the top point before the agent is turned back on.
 		player.transform.position = EleUp.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube1.SetActive(false);
 	}
 
 	public virtual IEnumerator DownELE (){
 		cube1.SetActive(true);
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
@@ -92,7 +92,7 @@ public class ElevatorLevelTwo : MonoBehaviour {
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = EleDown.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube2.SetActive(false);
 	}
 }

@@ -63,7 +63,7 @@ public class elev1 : MonoBehaviour {
 
 	public virtual IEnumerator UpELE (){
 		cube2.SetActive(true);
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colUp.SetActive(false);
@@ -76,13 +76,13 @@ public class elev1 : MonoBehaviour {
 		// Place the player at the top point before turning the agent back on, so it resumes from
 		// the new floor.
 		player.transform.position = EleUp.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube1.SetActive(false);
 	}
 
 	public virtual IEnumerator DownELE (){
 		cube1.SetActive(true);
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
@@ -92,7 +92,7 @@ public class elev1 : MonoBehaviour {
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = EleDown.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube2.SetActive(false);
 	}
 }

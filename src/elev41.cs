@@ -66,35 +66,35 @@ public class elev41 : MonoBehaviour {
 
 	public virtual IEnumerator UpELE (){
 		cube2.SetActive(true);
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colUp.SetActive(false);
 		// animup must name an existing clip. The wait below should match its length.
-		elevator.animation.Play(animup.ToString());
+		elevator.animation.Play(animup);
 		yield return new WaitForSeconds(1.1f);
 		ElevatorNavigation.enabled = true;
 		colDown.SetActive(true);
 		uping = false;
 		// The player is set at the arrival point before the agent is turned back on.
 		player.transform.position = EleUp.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube1.SetActive(false);
 	}
 
 	public virtual IEnumerator DownELE (){
 		cube1.SetActive(true);
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		ElevatorNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
-		elevator.animation.Play(animDown.ToString());
+		elevator.animation.Play(animDown);
 		yield return new WaitForSeconds(1.1f);
 		ElevatorNavigation.enabled = true;
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = EleDown.transform.position;
-		(player.GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube2.SetActive(false);
 	}
 }

@@ -16,7 +16,7 @@ public class movemouseNav : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 			RaycastHit hit;
 			if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit)){
-				(GetComponent(typeof(UnityEngine.NavMeshAgent)) as UnityEngine.NavMeshAgent).SetDestination(hit.point);
+				GetComponent<NavMeshAgent>().SetDestination(hit.point);
 			}
 		}
 	}

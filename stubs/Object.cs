@@ -128,6 +128,8 @@ namespace UnityEngine
 			return components.Find(c => type.IsInstanceOfType(c));
 		}
 
+		public T GetComponent<T> () where T : Component { return (T)GetComponent(typeof(T)); }
+
 		public bool CompareTag (string tag) { return this.tag == tag; }
 
 		public void SendMessage (string methodName) { Engine.Send(this, methodName, null, true); }
@@ -166,6 +168,7 @@ namespace UnityEngine
 		public Collider collider { get { return (Collider)GetComponent(typeof(Collider)); } }
 
 		public Component GetComponent (Type type) { return gameObject.GetComponent(type); }
+		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
 		public bool CompareTag (string tag) { return gameObject.CompareTag(tag); }
 		public void SendMessage (string methodName) { gameObject.SendMessage(methodName); }
 		public void BroadcastMessage (string methodName) { gameObject.BroadcastMessage(methodName); }
