@@ -53,10 +53,9 @@ public class ballon : MonoBehaviour {
 			// the climb rate.
 			rigidbody.AddForce(new Vector3(0,1,0) * ThrustForce);
 			normal = false;
-			var targetRot = UpRotation.rotation;
 			// Lerp with factor Time.deltaTime eases toward the target. At 0.02 s per step the body
 			// closes about 2% of the remaining angle each step.
-			Body.transform.rotation = Quaternion.Lerp (Body.transform.rotation, targetRot, Time.deltaTime);
+			Body.transform.rotation = Quaternion.Lerp (Body.transform.rotation, UpRotation.rotation, Time.deltaTime);
 		}
 		
 		if(spaceDown){
@@ -80,12 +79,10 @@ public class ballon : MonoBehaviour {
 			tag = "AGUA";
 		}else {
 			if (!normal){
-				var targetRot1 = AirRotation.rotation;
-				Body.transform.rotation = Quaternion.Lerp (Body.transform.rotation, targetRot1, Time.deltaTime);
+				Body.transform.rotation = Quaternion.Lerp (Body.transform.rotation, AirRotation.rotation, Time.deltaTime);
 			}else {
-				var targetRotN = rotN.rotation;
 				// Easing back to rest runs at twice the rate of the air tilt.
-				Body.transform.rotation = Quaternion.Lerp (Body.transform.rotation, targetRotN, Time.deltaTime * 2);
+				Body.transform.rotation = Quaternion.Lerp (Body.transform.rotation, rotN.rotation, Time.deltaTime * 2);
 			}
 		}
 		
@@ -105,17 +102,16 @@ public class ballon : MonoBehaviour {
 				// passes through it do nothing.
 				Physics.IgnoreCollision (col.collider,collider);
 			}else {
-				if (ShieldOn == true){
+				if (ShieldOn){
 				 	// The shield blocks the hit, so no life is lost.
 				 	yield break;
 				}else {
 				cam.BroadcastMessage("Trackoff");
 				BroadcastMessage("Againoff");
 				 // Only x is reset to the start position. The balloon keeps its current height.
-				 var x = startPos.position.x;
-				 var y = transform.position;
-				 var z = y.x = x;
-				 var u = transform.position = y;
+				 var pos = transform.position;
+				 pos.x = startPos.position.x;
+				 transform.position = pos;
 				 if (lives > 0)
 				 	lives--;
 				 // With 3 lives and one hit, lives becomes 2 and hides imagesLives[2]. imagesLives

@@ -19,13 +19,12 @@ public class dezplazamient : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate (){
-		if (puede==true){
-			var x = transform.position.x + velocity;
-			var y = transform.position;
-			var z = y.x = x;
+		if (puede){
 			// The position is copied, changed and written back, because a transform position
 			// cannot be edited in place.
-			var u = transform.position = y;
+			var pos = transform.position;
+			pos.x += velocity;
+			transform.position = pos;
 		}
 	}
 

@@ -21,18 +21,16 @@ public class follow : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		if(track){
-			var x = target.position.x + offset;
-			var y = transform.position;
-			var z = y.x = x;
-			var u = transform.position = y;
+			var pos = transform.position;
+			pos.x = target.position.x + offset;
+			transform.position = pos;
 		}
 	}
 
 	public virtual void Track (){
-		// The variable is named cam, but this finds the object tagged Player and tells it to
-		// resume moving.
-		var cam = GameObject.FindGameObjectWithTag("Player");
-		cam.BroadcastMessage("Again");
+		// Tells the object tagged Player to resume moving.
+		var player = GameObject.FindGameObjectWithTag("Player");
+		player.BroadcastMessage("Again");
 		track = true;
 	}
 
