@@ -61,7 +61,7 @@ public class Phys : MonoBehaviour
 		        Invertir();
 	    }
 	    else if (Input.touchCount > 1 && Input.GetTouch(1).phase == TouchPhase.Began) {
-	        Physics.gravity = new Vector3(0f, -(12.81f), 0f);
+	        Physics.gravity = new Vector3(0f, -12.81f, 0f);
 		    GameCamera.transform.position = Vector3.Lerp(GameCamera.transform.position, camPosition.transform.position, 1f);
 		    globo.active = false;
 		    globo1.active = false;
@@ -82,10 +82,9 @@ public class Phys : MonoBehaviour
 		        transform.position = new Vector3(transform.position.x + 0.15f, transform.position.y, transform.position.z);
 	        }
 	        if (devolver) {
-	            GameObject obj = null;
 	            // This is null when nothing has the GameController tag. The 0.02 s step gives a
 	            // factor of 0.04, so each step closes 4% of the gap.
-	            obj = GetClosestObject("GameController");
+	            GameObject obj = GetClosestObject("GameController");
 	            transform.position = Vector3.Lerp(transform.position, obj.transform.position, Time.deltaTime*2);
 	        }
 		    if (LerpRight) {
@@ -133,7 +132,7 @@ public class Phys : MonoBehaviour
 	    INVERTIR = !INVERTIR;
     	audio.PlayOneShot(FlipSound);
 		if(!INVERTIR) {
-			Physics.gravity = new Vector3(0f, -(12.81f), 0f);
+			Physics.gravity = new Vector3(0f, -12.81f, 0f);
 			LerpLeft = false;
 			LerpRight = true;
 		}
@@ -190,19 +189,16 @@ public virtual void Iniciar () {
 	    /// </summary>
 	    public virtual GameObject GetClosestObject ( string tag  ) {
         GameObject[] ArrayObjetos = GameObject.FindGameObjectsWithTag(tag);
-        GameObject MO = null;
-        {
-            int  atyda = 0;
-            for (; atyda < ArrayObjetos.Length; atyda += 1) {
-                if (!MO) {
-                    MO = ArrayObjetos[atyda];
-                }
-                if (Vector3.Distance(transform.position, ArrayObjetos[atyda].transform.position) <= Vector3.Distance(transform.position, MO.transform.position)) {
-                    MO = ArrayObjetos[atyda];
-                }
+        GameObject closest = null;
+        for (int i = 0; i < ArrayObjetos.Length; i++) {
+            if (!closest) {
+                closest = ArrayObjetos[i];
+            }
+            if (Vector3.Distance(transform.position, ArrayObjetos[i].transform.position) <= Vector3.Distance(transform.position, closest.transform.position)) {
+                closest = ArrayObjetos[i];
             }
         }
-        return MO;
+        return closest;
     }
 	public virtual IEnumerator CHECK () {
 		CheckPoint.active = true;
@@ -214,7 +210,7 @@ public virtual void Iniciar () {
 		Application.LoadLevel ("Gravity-blow");
 	}
 		public virtual void PauseGame () {
-	    Physics.gravity = new Vector3(0f, -(12.81f), 0f);
+	    Physics.gravity = new Vector3(0f, -12.81f, 0f);
 	    GameCamera.transform.position = Vector3.Lerp(GameCamera.transform.position, camPosition.transform.position, 1f);
 	    globo.active = false;
 	    globo1.active = false;
