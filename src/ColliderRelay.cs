@@ -6,9 +6,6 @@ public class ColliderRelay : MonoBehaviour
 {
 	public GameObject principal;
 	
-	public ColliderRelay () {
-	}
-	
 	public virtual void Start () {
 	}
 	

@@ -19,11 +19,8 @@ public class ElevatorLevelFour : MonoBehaviour {
 	public movemouseNav ElevatorNavigation;
 	public bool uping;
 	public bool down;
-	public bool lugar;
+	public bool lugar = true;
 
-	public ElevatorLevelFour (){
-		lugar = true;
-	}
 	// Use this for initialization
 	public virtual void Start () {
 	

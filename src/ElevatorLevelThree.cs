@@ -20,12 +20,9 @@ public class ElevatorLevelThree : MonoBehaviour {
 	public movemouseNav ElevatorNavigation;
 	public bool uping;
 	public bool down;
-	public bool lugar;
+	public bool lugar = true;
 	public GameObject colUlti;
 	public Transform posUp;
-	public ElevatorLevelThree (){
-		lugar = true;
-	}
 	// Use this for initialization
 	public virtual void Start () {
 	

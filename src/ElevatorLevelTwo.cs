@@ -20,11 +20,8 @@ public class ElevatorLevelTwo : MonoBehaviour {
 	public movemouseNav ElevatorNavigation;
 	public bool uping;
 	public bool down;
-	public bool lugar;
+	public bool lugar = true;
 
-	public ElevatorLevelTwo (){
-		lugar = true;
-	}
 	// Use this for initialization
 	public virtual void Start () {
 	

@@ -4,9 +4,6 @@ using UnityEngine;
 [Serializable]
 public class FinishCleaner : MonoBehaviour
 {
-	public FinishCleaner () {
-	}
-	
 	public virtual void Start () {
 	}
 	

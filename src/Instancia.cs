@@ -8,12 +8,8 @@ public class Instancia : MonoBehaviour
 	public GameObject[] PrefabInst;
 	public int general;
 	public GameObject Ultimate;
-	public bool puede;
+	public bool puede = true;
 
-	public Instancia() {
-		this.puede = true;
-	}
-	
 	public virtual void Start () {
 	}
 	

@@ -5,9 +5,6 @@ using UnityEngine;
 public class Perdio : MonoBehaviour
 {
 	
-	public Perdio () {
-	}
-	
 	public virtual void Start () {
 	}
 	

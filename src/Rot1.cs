@@ -3,12 +3,8 @@ using UnityEngine;
 public class Rot1 : MonoBehaviour {
 
 	public float vel;
-	public bool Vup;
+	public bool Vup = true;
 	public bool VLeft;
-
-	public Rot1 (){
-		Vup = true;
-	}
 
 	// Use this for initialization
 	public virtual void Start () {

@@ -21,14 +21,11 @@ public class ballon : MonoBehaviour {
 	public GameObject cam;
 	public GameObject Menu1;
 	public GameObject Menu2;
-	public int lives;
+	public int lives = 3;
 	public GameObject[] imagesLives;
 	public Transform startPos;
 	bool spaceDown;
 	bool aDown;
-	public ballon (){
-		lives = 3;
-	}
 
 	// Use this for initialization
 	public virtual void Start () {

@@ -7,11 +7,7 @@ using UnityEngine;
 public class dezplazamient : MonoBehaviour {
 
 	public float velocity;
-	public bool puede;
-
-	public dezplazamient (){
-		puede = true;
-	}
+	public bool puede = true;
 
 	// Use this for initialization
 	public virtual void Start () {

@@ -21,11 +21,8 @@ public class elev1 : MonoBehaviour {
 	public movemouseNav ElevatorNavigation;
 	public bool uping;
 	public bool down;
-	public bool lugar;
+	public bool lugar = true;
 
-	public elev1 (){
-		lugar = true;
-	}
 	// Use this for initialization
 	public virtual void Start () {
 	

@@ -21,12 +21,9 @@ public class elev41 : MonoBehaviour {
 	public movemouseNav ElevatorNavigation;
 	public bool uping;
 	public bool down;
-	public bool lugar;
+	public bool lugar = true;
 	public string animup;
 	public string animDown;
-	public elev41 (){
-		lugar = true;
-	}
 
 	// Use this for initialization
 	public virtual void Start () {

@@ -6,12 +6,9 @@ using System.Collections;
 /// </summary>
 public class follow : MonoBehaviour {
 
-	public bool track;
+	public bool track = true;
 	public Transform target;
 	public float offset;
-	public follow (){
-		track = true;
-	}
 
 	// Use this for initialization
 	public virtual void Start () {
