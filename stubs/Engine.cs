@@ -137,7 +137,7 @@ namespace UnityEngine
 
 		/// <summary>The host's physics: a collision of a and b, told to both.</summary>
 		public static void Collide (GameObject a, GameObject b) {
-			if (ignored.Contains((a.GetComponent(typeof(Collider)) as Collider, b.GetComponent(typeof(Collider)) as Collider)))
+			if (ignored.Contains((a.GetComponent<Collider>(), b.GetComponent<Collider>())))
 				return;
 			var va = a.GetComponent(typeof(Rigidbody)) is Rigidbody ra ? ra.velocity : Vector3.zero;
 			var vb = b.GetComponent(typeof(Rigidbody)) is Rigidbody rb ? rb.velocity : Vector3.zero;

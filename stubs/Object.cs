@@ -92,8 +92,8 @@ namespace UnityEngine
 
 		public bool active { get { return Live; } set { activeSelf = value; } }
 		public GameObject gameObject { get { return this; } }
-		public Transform transform { get { return (Transform)GetComponent(typeof(Transform)); } }
-		public Animation animation { get { return (Animation)GetComponent(typeof(Animation)); } }
+		public Transform transform { get { return GetComponent<Transform>(); } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
 
 		/// <summary>Active itself and under active parents, and not destroyed.</summary>
 		internal bool Live {
@@ -162,10 +162,10 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
-		public Rigidbody rigidbody { get { return (Rigidbody)GetComponent(typeof(Rigidbody)); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Animation animation { get { return gameObject.animation; } }
-		public AudioSource audio { get { return (AudioSource)GetComponent(typeof(AudioSource)); } }
-		public Collider collider { get { return (Collider)GetComponent(typeof(Collider)); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
 
 		public Component GetComponent (Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }

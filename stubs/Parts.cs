@@ -73,7 +73,7 @@ namespace UnityEngine
 
 		internal Collision (GameObject other, Vector3 impact) {
 			gameObject = other;
-			collider = other.GetComponent(typeof(Collider)) as Collider;
+			collider = other.GetComponent<Collider>();
 			impactForceSum = impact;
 		}
 	}

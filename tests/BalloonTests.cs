@@ -57,9 +57,9 @@ public class BalloonTests : Scene
 		Assert.Equal(-3, player.transform.position.x);
 		Engine.Run(2.9f);
 		Assert.Equal(-3, player.transform.position.x);
-		Assert.False(Get<follow>(balloon.cam).track);
+		Assert.False(balloon.cam.GetComponent<follow>().track);
 		Engine.Run(0.2f);
-		Assert.True(player.transform.position.x > -3 && Get<follow>(balloon.cam).track);
+		Assert.True(player.transform.position.x > -3 && balloon.cam.GetComponent<follow>().track);
 		Engine.Collide(player, spike);
 		Engine.Collide(player, spike);
 		Assert.True(balloon.Menu1.activeSelf && !balloon.imagesLives[0].activeSelf);
@@ -121,28 +121,28 @@ public class BalloonTests : Scene
 		w.particulas.SetActive(false);
 		w.SendMessage("inicie");
 		w.SendMessage("inicie1");
-		Assert.True(Get<rotar>(w.rotor3).Active);
+		Assert.True(w.rotor3.GetComponent<rotar>().Active);
 		Engine.Run(3);
 		Assert.True(w.particulas.activeSelf);
-		Assert.False(Get<rotar>(w.rotor).Active);
+		Assert.False(w.rotor.GetComponent<rotar>().Active);
 		Engine.Run(1);
-		Assert.True(Get<rotar>(w.rotor).Active && Get<rotar>(w.rotor2).Active);
+		Assert.True(w.rotor.GetComponent<rotar>().Active && w.rotor2.GetComponent<rotar>().Active);
 
 		w.rotorObs.SetActive(false);
 		w.SendMessage("inicie2");
 		Engine.Run(1);
-		Assert.True(w.rotorObs.activeSelf && Get<rotar>(w.rotor4).Active);
+		Assert.True(w.rotorObs.activeSelf && w.rotor4.GetComponent<rotar>().Active);
 		Engine.Run(4);
 		Assert.True(w.rotorO.animation.IsPlaying("r2"));
 		Engine.Run(5);
 		Assert.False(w.rotorObs.activeSelf || w.part.emit);
 		Engine.Run(1);
-		Assert.False(Get<rotar>(w.rotor4).Active);
+		Assert.False(w.rotor4.GetComponent<rotar>().Active);
 
 		w.SendMessage("finalT");
 		Assert.True(w.rotorObsF.activeSelf);
 		Engine.Run(1);
-		Assert.True(w.rotorObs.activeSelf && Get<rotar>(w.rotor4).Active);
+		Assert.True(w.rotorObs.activeSelf && w.rotor4.GetComponent<rotar>().Active);
 		Engine.Run(4);
 		Assert.False(w.rotorObsftr.activeSelf);
 	}

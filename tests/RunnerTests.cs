@@ -72,7 +72,7 @@ public class RunnerTests : Scene
 
 	[Fact]
 	public void R4_AdsOnDeaths () {
-		var ads = (AdsManager)phys.AdsManager.GetComponent(typeof(AdsManager));
+		var ads = phys.AdsManager.GetComponent<AdsManager>();
 		Do("send Player Iniciar");
 		for (int death = 1; death <= 7; death++) {
 			Do("hit Spike", "wait 2");
@@ -88,7 +88,7 @@ public class RunnerTests : Scene
 		Assert.Equal(22, PlayerPrefs.GetInt("MAXSCORE"));
 		phys.transform.position = new Vector3(3, 1, 0);
 		Do("Fire1", "send Contador MAXSCORE");
-		Assert.Equal(3, ((contador)phys.contador.GetComponent(typeof(contador))).score);
+		Assert.Equal(3, phys.contador.GetComponent<contador>().score);
 		Assert.Equal(22, PlayerPrefs.GetInt("MAXSCORE"));
 	}
 
@@ -123,14 +123,14 @@ public class RunnerTests : Scene
 		var made = Find("SegmentA(Clone)") ?? Find("SegmentB(Clone)");
 		Near(Find("SpawnPoint").transform.position, made.transform.position);
 		PlayerPrefs.SetInt("Puede", 1);
-		((Instancia)copy.GetComponent(typeof(Instancia))).puede = false;
+		copy.GetComponent<Instancia>().puede = false;
 		Do("enter SpawnZone(Clone)");
 		Assert.True(copy == null && Find("Ultimate(Clone)").active);
 	}
 
 	[Fact]
 	public void R8_Feint () {
-		var feint = (amague)Find("Feint").GetComponent(typeof(amague));
+		var feint = Find("Feint").GetComponent<amague>();
 		for (int entry = 1; entry <= 3; entry++) {
 			Do("enter Feint", "wait 0.3");
 			Assert.True(feint.transform.position.x > feint.actualpos + 5);
@@ -145,7 +145,7 @@ public class RunnerTests : Scene
 
 	[Fact]
 	public void R8_FeintHeldBack () {
-		var feint = (amague)Find("Feint").GetComponent(typeof(amague));
+		var feint = Find("Feint").GetComponent<amague>();
 		feint.puede = false;
 		Do("enter Feint", "wait 0.3");
 		Assert.Equal(40, feint.transform.position.x);

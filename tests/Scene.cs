@@ -26,8 +26,6 @@ public abstract class Scene
 		return script;
 	}
 
-	protected static T Get<T> (GameObject go) where T : Component { return (T)go.GetComponent(typeof(T)); }
-
 	protected static void Near (Vector3 want, Vector3 got) {
 		Assert.True(Vector3.Distance(want, got) < 0.01f, got + " is not " + want);
 	}
