@@ -160,7 +160,7 @@ public class Phys : MonoBehaviour
 				AdsManager.gameObject.BroadcastMessage("CallAD");
 		}
 		// Any impact above 1, spikes included, plays the hit sound.
-		if (!(col.impactForceSum.magnitude <= 1)) {
+		if (col.impactForceSum.magnitude > 1) {
 		    audio.PlayOneShot(golpe);
 		}
 	}
